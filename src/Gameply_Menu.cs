@@ -19,7 +19,7 @@ public class Gameply_Menu : MonoBehaviour {
 	{
 		int c = PlayerPrefs.GetInt ("VehicleSelection");
 		mats=vechile2.GetComponent<Renderer> ().materials;
-		mats2=vechile2.GetComponent<Renderer> ().materials;	
+		mats2=vechile3.GetComponent<Renderer> ().materials;	
 		// The saved VehicleSelection must be a valid index into veh_mat.
 		mats [0] = veh_mat [c];
 		mats2 [0] = veh_mat [c];
