@@ -15,7 +15,7 @@ public static class Program {
 			Console.WriteLine (Run (line));
 	}
 
-	// What the menus before this scene leave: the level, and the saved vehicle and sound.
+	// What the menus before this scene leave.
 	public static void Open (int level, int vehicle, int sound) {
 		level_selection.levelselected = level;
 		PlayerPrefs.SetInt ("VehicleSelection", vehicle);
@@ -47,8 +47,7 @@ public static class Program {
 		}
 		panels = new [] { "PausePanel", "RateUs", "LevelComplete", "TryAgain", "LevelFail" }.Select (n => new GameObject (n)).ToArray ();
 		foreach (var p in panels) p.SetActive (false);
-		var sky = new GameObject ("Sky").AddComponent<ChangingSkybox> ();
-		sky.mat2 = new Material ();
+		new GameObject ("Sky").AddComponent<ChangingSkybox> ().mat2 = new Material ();
 		var menu = new GameObject ("GameplayMenu").AddComponent<Gameply_Menu> ();
 		menu.Level = Enumerable.Range (1, 10).Select (i => new GameObject ("Level" + i)).ToArray ();
 		menu.veh_mat = Enumerable.Range (0, 4).Select (i => new Material ()).ToArray ();
@@ -56,36 +55,28 @@ public static class Program {
 		menu.bg_sound.AddComponent<AudioSource> ();
 		menu.vehicle = new GameObject ("Bike") { tag = "Bike" };
 		menu.vehicle.AddComponent<Motorcycle_Controller> ();
-		menu.vechile2 = BikePart ("BikeBody");
-		menu.vechile3 = BikePart ("Rider");
+		foreach (var part in new [] { menu.vechile2 = new GameObject ("BikeBody"), menu.vechile3 = new GameObject ("Rider") })
+			part.AddComponent<Renderer> ().materials = new [] { new Material (), new Material () };
 		menu.ringtext = ring = new GameObject ("RingText").AddComponent<Text> ();
 		var canvas = new GameObject ("Canvas").AddComponent<CanvasControl> ();
 		canvas.PausePanel = panels [0];
 		canvas.rateus = panels [1];
 		canvas.levelComplete = panels [2];
+		// Before Checkpoints, so it sees fuel run out in the same frame.
+		new GameObject ("Timer").AddComponent<TimerScript> ();
 		var checkpoints = new GameObject ("Checkpoints").AddComponent<CheckpointbtnControl> ();
 		checkpoints.rateus = panels [1];
 		checkpoints.tryagain = panels [3];
 		checkpoints.levelfail = panels [4];
 		checkpoints.ringtext2 = ring;
-		new GameObject ("Timer").AddComponent<TimerScript> ();
-		// Traffic: a car on a road of two waypoints 10 apart, and the zones it meets.
+		// A car on a road 10 long; its zones, and the bike's.
 		var car = new GameObject ("Car").AddComponent<pathFollower> ();
 		car.speed = 5;
-		car.path = new [] { new Vector3 (10, 0, 0), new Vector3 (0, 0, 0) }.Select (At).ToArray ();
-		foreach (var n in new [] { "SpeedBreaker", "stopVehicle", "Taxi_trigger" }) new GameObject (n) { tag = n }.AddComponent<Collider> ();
+		car.path = new [] { new GameObject ("RoadEnd").transform, new GameObject ("RoadStart").transform };
+		car.path [0].position = new Vector3 (10, 0, 0);
+		foreach (var n in new [] { "SpeedBreaker", "stopVehicle", "Taxi_trigger", "Checkpoint", "Finish", "Ground" }) new GameObject (n) { tag = n }.AddComponent<Collider> ();
+		GameObject.Find ("Checkpoint").transform.position = new Vector3 (0, 0, 50);
+		panels [2].AddComponent<LevelCompleteAds> ();
 		GameObject.Frame (0);
-	}
-
-	static GameObject BikePart (string name) {
-		var part = new GameObject (name);
-		part.AddComponent<Renderer> ().materials = new [] { new Material (), new Material () };
-		return part;
-	}
-
-	static Transform At (Vector3 position) {
-		var t = new GameObject ("Waypoint").transform;
-		t.position = position;
-		return t;
 	}
 }

@@ -44,6 +44,7 @@ public class CheckpointbtnControl : MonoBehaviour {
 
 		if (levelcompletebool) {
 			rateus.SetActive(true);
+			levelcompletebool = false;
 		}
 
 		if (levelfailbool) {

@@ -1,25 +1,24 @@
-// Stand-ins for the three ad networks (AdMob, Unity Ads, Chartboost), which can't run here:
-// nothing is shown; each ad that would be is printed.
+// Stand-ins for the AdMob, Unity Ads and Chartboost ad networks: each ad is printed, not shown.
 using System;
 
 namespace admob {
 	public class Admob {
 		static Admob instance = new Admob ();
-		bool interstitialReady;
+		bool ready;
 		public static Admob Instance () => instance;
 		public void initAdmob (string banner, string inter) { }
-		public void loadInterstitial () => interstitialReady = true;
-		public bool isInterstitialReady () => interstitialReady;
+		public void loadInterstitial () => ready = true;
+		public bool isInterstitialReady () => ready;
 		public void showInterstitial () {
 			Console.WriteLine ("ad shown: AdMob interstitial");
-			interstitialReady = false;
+			ready = false;
 		}
 	}
 }
 
 namespace UnityEngine.Advertisements {
 	public static class Advertisement {
-		// No video is ever ready unless a caller (a test) says so.
+		// Only a test makes a video ready.
 		public static bool ready;
 		public static bool IsReady () => ready;
 		public static void Show (string placement) {

@@ -1,6 +1,5 @@
-// Stand-in for the Unity engine, which can't run here: the members the game's scripts call, plus
-// the player loop, GameObject.Find and SendMessage for the start. A level load and an opened URL
-// are printed.
+// Stand-in for the Unity engine, which can't run here: what the game's scripts call, plus the
+// player loop, Find and SendMessage for the start. Level loads and opened URLs are printed.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,12 +10,11 @@ namespace UnityEngine {
 		public float x, y, z;
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public static Vector3 operator - (Vector3 a, Vector3 b) => new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z);
-		public static Vector3 operator + (Vector3 a, Vector3 b) => new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator * (Vector3 a, float k) => new Vector3 (a.x * k, a.y * k, a.z * k);
 		public float magnitude => MathF.Sqrt (x * x + y * y + z * z);
 		public static Vector3 MoveTowards (Vector3 from, Vector3 to, float step) {
 			var d = to - from;
-			return d.magnitude <= step ? to : from + d * (step / d.magnitude);
+			return d.magnitude <= step ? to : to - d * (1 - step / d.magnitude);
 		}
 		public override string ToString () => $"({x:0.0}, {y:0.0}, {z:0.0})";
 	}
@@ -49,7 +47,6 @@ namespace UnityEngine {
 	public class Component {
 		public GameObject gameObject;
 		public Transform transform => gameObject.transform;
-		public T GetComponent<T> () where T : Component => gameObject.GetComponent<T> ();
 	}
 	public class Transform : Component {
 		public Vector3 position, forward;
